@@ -70,7 +70,10 @@ namespace LifeSaverApp
         public void InvalidateDiary()
         {
             mDates = null;                        
-            mDateEntryList = null;
+            // The calendar raises DateChanged only when its date really changes, so the day's
+            // list is refilled here for the date already selected.
+            mDateEntryList = GetEntriesForDate(monthCalendar1.SelectionStart);
+            PutEntriesIntoList(mDateEntryList);
             // Without a subscriber the cached dates stay null and the calendar keeps its old
             // bolding.
             if (OnRequestDateList != null)
@@ -97,7 +100,7 @@ namespace LifeSaverApp
                 // Copy off Datetime in case we get it wrong below
                 CurrSelection = (lbDayEntries.SelectedItem as EntryItem).Timestamp;
 
-            // Reloading sets both cached lists to null first, so a handler returning no dates
+            // Reloading sets the cached dates to null first, so a handler returning no dates
             // leaves no stale bolding.
             InvalidateDiary();                            
             SelectClosestEntry(CurrSelection);            
@@ -214,8 +217,9 @@ namespace LifeSaverApp
         /// </summary>
         private void PopulateCalendar()
         {
-            // Clearing first means a null date list shows no bold days at all.
-            monthCalendar1.BoldedDates = null;            
+            // Clearing first means a null date list shows no bold days at all. An empty array
+            // clears them, as null does not under Mono.
+            monthCalendar1.BoldedDates = new DateTime[0];            
 
             if (mDates != null)
             {
