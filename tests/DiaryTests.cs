@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using System.Linq;
 using Xunit;
 
@@ -57,22 +56,6 @@ namespace LifeSaverApp.Tests
             Assert.ThrowsAny<Exception>(() => Diary.OpenDiary(protectedPath, ""));
             Assert.ThrowsAny<Exception>(() => Diary.OpenDiary(openPath, "pw"));
             Diary.OpenDiary(openPath, "").Dispose();
-        }
-
-        [Fact]
-        public void OpeningCopiesTheFileToItsBackupFirst()
-        {
-            string path = Ui.TempPath("backup.lsd");
-            using (Diary diary = Diary.NewDiary(path, ""))
-                Save(diary, sDay, "kept");
-            Assert.False(File.Exists(path + "backup"));
-            byte[] saved = File.ReadAllBytes(path);
-
-            using (Diary diary = Diary.OpenDiary(path, ""))
-                Save(diary, sDay.AddHours(1), "later");
-
-            Assert.Equal(saved, File.ReadAllBytes(path + "backup"));
-            Assert.NotEqual(saved, File.ReadAllBytes(path));
         }
 
         [Fact]

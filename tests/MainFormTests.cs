@@ -110,6 +110,7 @@ namespace LifeSaverApp.Tests
                 diary.SaveEntry(diary.MakeEntry(DateTime.Now.AddSeconds(-2)));
                 diary.SaveEntry(diary.MakeEntry(DateTime.Now.AddSeconds(-1)));
             }
+            Assert.False(File.Exists(path + "backup"));
             byte[] saved = File.ReadAllBytes(path);
             MainForm form = FormWithNewDiary(Ui.TempPath("other.lsd"), "");
             Ui.Click(form, "cmdNewEntry");
