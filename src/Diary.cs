@@ -250,9 +250,12 @@ namespace LifeSaverApp
             while (MatchingEntries.HasNext())
             {
                 Entry NextEntry = MatchingEntries.Next() as Entry;
-                // The timestamp is the key, so two entries on this date with an identical
-                // timestamp make Add throw ArgumentException and the whole listing fails.
-                OIDList.Add(NextEntry.Timestamp, mOdb.GetObjectId(NextEntry));
+                // The timestamp is the key, so an entry whose timestamp is already listed is
+                // keyed one tick later and both entries are listed.
+                DateTime Key = NextEntry.Timestamp;
+                while (OIDList.ContainsKey(Key))
+                    Key = Key.AddTicks(1);
+                OIDList.Add(Key, mOdb.GetObjectId(NextEntry));
             }
                        
             return OIDList;

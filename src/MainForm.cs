@@ -35,9 +35,11 @@ namespace LifeSaverApp
         {
             try
             {
-                // The key handle is opened but never used; the recent-files menu reads its own
-                // subkey beneath sMRURegKey.
+                // The key handle is opened but never used, and is closed at once; the recent-files
+                // menu reads its own subkey beneath sMRURegKey.
                 RegistryKey regKey = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(sMRURegKey);
+                if (regKey != null)
+                    regKey.Close();
                 // The recent-files list is kept under the MRU subkey and holds at most 4 files.
                 mMruMenu = new MruStripMenuInline(menuFile, menuRecentFile, OnMruFile,
                     sMRURegKey + "\\MRU", 4);
@@ -89,9 +91,10 @@ namespace LifeSaverApp
                         {
                             string sPassword = frmQuery.Password;
                             Diary theDiary = Diary.NewDiary(saveFileDialog1.FileName, sPassword);
-                            // The new diary is added to the recent-files list, but unlike opening
-                            // a file, the list is not saved to the registry here.
+                            // The new diary is added to the recent-files list, which is saved to
+                            // the registry as when opening a file.
                             mMruMenu.AddFile(saveFileDialog1.FileName);
+                            mMruMenu.SaveToRegistry();
                             SetDiary(theDiary);
                         }
                     }
@@ -141,12 +144,12 @@ namespace LifeSaverApp
         }        
 
         /// <summary>
-        /// Returns false only when opening throws; a cancelled password dialog still returns true,
-        /// so callers add the file to the recent-files list even though nothing was opened.
+        /// Returns true only when the diary was opened; a cancelled password dialog or a failed
+        /// open returns false, so callers add the file to the recent-files list only on success.
         /// </summary>
         private bool DoOpenDiary(string Filename)
         {
-            bool bResult = true;
+            bool bResult = false;
             try
             {
                 using (FrmPasswordQuery frmQuery = new FrmPasswordQuery())
@@ -156,6 +159,7 @@ namespace LifeSaverApp
                         string sPassword = frmQuery.Password;
                         Diary theDiary = Diary.OpenDiary(Filename, sPassword);
                         SetDiary(theDiary);
+                        bResult = true;
                     }
                 }
             }
@@ -210,6 +214,7 @@ namespace LifeSaverApp
                 Entry theEntry = mDiary.MakeEntry(DateTime.Now);
                 mDiary.SaveEntry(theEntry);                
                 ucCalendarBrowser1.InvalidateDateList();
+                ucCalendarBrowser1.SetSelectedEntry(theEntry);
                 SetCurrentEntry(theEntry);
             }
         }
@@ -319,8 +324,8 @@ namespace LifeSaverApp
                
         private void menuAbout_Click(object sender, EventArgs e)
         {
-            FrmAbout frmAbout = new FrmAbout();
-            frmAbout.ShowDialog(this);
+            using (FrmAbout frmAbout = new FrmAbout())
+                frmAbout.ShowDialog(this);
         }
 
         private void cmdPrev_Click(object sender, EventArgs e)

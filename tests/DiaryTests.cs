@@ -29,6 +29,7 @@ namespace LifeSaverApp.Tests
                 evening = Save(diary, sDay.AddHours(17), "evening").EntryID;
                 Save(diary, sDay.AddHours(9), "morning");
                 Save(diary, sDay.AddDays(1), "midnight");
+                Save(diary, sDay.AddDays(1), "same time");
             }
 
             using (Diary diary = Diary.OpenDiary(path, "pw"))
@@ -39,7 +40,8 @@ namespace LifeSaverApp.Tests
                 Entry saved = diary.RetrieveEntry(onDay.Values[1]);
                 Assert.Equal(evening, saved.EntryID);
                 Assert.Equal("evening", saved.Body);
-                Assert.Equal("midnight", diary.RetrieveEntry(diary.ListEntriesOnDate(sDay.AddDays(1)).Values.Single()).Body);
+                Assert.Equal(new[] { "midnight", "same time" },
+                    diary.ListEntriesOnDate(sDay.AddDays(1)).Values.Select(oid => diary.RetrieveEntry(oid).Body));
                 Assert.Equal(2, diary.GetEntriesInDateRange(sDay.AddHours(9), sDay.AddHours(17)).Count);
             }
         }

@@ -178,6 +178,9 @@ namespace LifeSaverApp.Tests
             Assert.Equal(entry.Timestamp.Date, Ui.Get<Diary>(form, "mDiary").ListAllDates().Single());
             Assert.Equal(0, Ui.DayEntries(form).SelectedIndex);
             Assert.Single(Ui.DayEntries(form).Items);
+            // A second entry on the same day is listed and selected.
+            Ui.Click(form, "cmdNewEntry");
+            Assert.Equal(1, Ui.DayEntries(form).SelectedIndex);
         }
 
         [Fact]
