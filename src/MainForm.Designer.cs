@@ -33,7 +33,7 @@ namespace LifeSaverApp
             this.toolStripSeparator1 = new System.Windows.Forms.ToolStripSeparator();
             this.menuFind = new System.Windows.Forms.ToolStripMenuItem();
             this.menuView = new System.Windows.Forms.ToolStripMenuItem();
-            this.nextNextExtry = new System.Windows.Forms.ToolStripMenuItem();
+            this.menuNextEntry = new System.Windows.Forms.ToolStripMenuItem();
             this.menuPreviousEntry = new System.Windows.Forms.ToolStripMenuItem();
             this.menuHelp = new System.Windows.Forms.ToolStripMenuItem();
             this.menuAbout = new System.Windows.Forms.ToolStripMenuItem();
@@ -156,19 +156,19 @@ namespace LifeSaverApp
             // menuView
             // 
             this.menuView.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.nextNextExtry,
+            this.menuNextEntry,
             this.menuPreviousEntry});
             this.menuView.Name = "menuView";
             this.menuView.Size = new System.Drawing.Size(41, 20);
             this.menuView.Text = "&View";
             // 
-            // nextNextExtry
+            // menuNextEntry
             // 
-            this.nextNextExtry.Image = global::LifeSaverApp.Properties.Resources.GoToNextHS;
-            this.nextNextExtry.Name = "nextNextExtry";
-            this.nextNextExtry.Size = new System.Drawing.Size(155, 22);
-            this.nextNextExtry.Text = "&Next entry";
-            this.nextNextExtry.Click += new System.EventHandler(this.nextNextExtry_Click);
+            this.menuNextEntry.Image = global::LifeSaverApp.Properties.Resources.GoToNextHS;
+            this.menuNextEntry.Name = "menuNextEntry";
+            this.menuNextEntry.Size = new System.Drawing.Size(155, 22);
+            this.menuNextEntry.Text = "&Next entry";
+            this.menuNextEntry.Click += new System.EventHandler(this.menuNextEntry_Click);
             // 
             // menuPreviousEntry
             // 
@@ -336,7 +336,7 @@ namespace LifeSaverApp
         private ucCalendarBrowser ucCalendarBrowser1;
         private System.Windows.Forms.ToolTip toolTip1;
         private System.Windows.Forms.ToolStripMenuItem menuNewEntry;
-        private System.Windows.Forms.ToolStripMenuItem nextNextExtry;
+        private System.Windows.Forms.ToolStripMenuItem menuNextEntry;
         private System.Windows.Forms.ToolStripMenuItem menuPreviousEntry;
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator2;
         private System.Windows.Forms.SaveFileDialog saveFileDialogXML;

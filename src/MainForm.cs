@@ -343,7 +343,7 @@ namespace LifeSaverApp
             this.Close();
         }
 
-        private void nextNextExtry_Click(object sender, EventArgs e)
+        private void menuNextEntry_Click(object sender, EventArgs e)
         {
             ucCalendarBrowser1.BrowseToNext();
         }

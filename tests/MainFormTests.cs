@@ -251,7 +251,7 @@ namespace LifeSaverApp.Tests
 
             Ui.Click(form, "cmdNext");
             Assert.Equal(sDay1.AddHours(17), CurrentEntry(form).Timestamp);
-            Ui.Click(form, "nextNextExtry");
+            Ui.Click(form, "menuNextEntry");
             Assert.Equal(sDay2.AddHours(12), CurrentEntry(form).Timestamp);
             Ui.Click(form, "cmdNext");
             Assert.Equal(sDay2.AddHours(12), CurrentEntry(form).Timestamp);
