@@ -312,9 +312,7 @@ namespace LifeSaverApp
             {
                 OID oidEntry = e.SelectedEntry;                
                 Entry theEntry = null;
-                // The cast to object makes this a reference comparison, so any == overload on OID
-                // is not used when testing for no selection.
-                if ((object)oidEntry != null)
+                if (oidEntry != null)
                 {
                     theEntry = mDiary.RetrieveEntry(oidEntry);                    
                 }
